@@ -1,0 +1,7 @@
+public static class GPGSIds {
+
+	/// <summary>
+	/// postscoretoleaderboard always reports to this id.
+	/// </summary>
+	public const string leaderboard_grass_arena = "YOUR_LEADERBOARD_ID";
+}
