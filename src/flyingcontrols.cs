@@ -113,9 +113,7 @@ public class flyingcontrols : MonoBehaviour
             increasehealth = true;
             apple.Play();
 
-            // This destroys the first object found with the tag, which need not be the one
-            // touched.
-            GameObject appleaa = GameObject.FindGameObjectWithTag("apple");
+            GameObject appleaa = other.gameObject;
             Destroy(appleaa);
         }
         if (other.gameObject.CompareTag("strawberry"))
@@ -123,7 +121,7 @@ public class flyingcontrols : MonoBehaviour
             increasehealth = true;
             apple.Play();
 
-            GameObject appleaa = GameObject.FindGameObjectWithTag("strawberry");
+            GameObject appleaa = other.gameObject;
             Destroy(appleaa);
         }
         if (other.gameObject.CompareTag("greenapple"))
@@ -131,7 +129,7 @@ public class flyingcontrols : MonoBehaviour
             increasehealth = true;
             apple.Play();
 
-            GameObject appleaa = GameObject.FindGameObjectWithTag("greenapple");
+            GameObject appleaa = other.gameObject;
             Destroy(appleaa);
         }
         if (other.gameObject.CompareTag("yellowapple"))
@@ -139,7 +137,7 @@ public class flyingcontrols : MonoBehaviour
             increasehealth = true;
             apple.Play();
 
-            GameObject appleaa = GameObject.FindGameObjectWithTag("yellowapple");
+            GameObject appleaa = other.gameObject;
             Destroy(appleaa);
         }
         // Objects tagged "Finish" count as obstacles and cost health.

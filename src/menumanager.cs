@@ -237,7 +237,7 @@ public class menumanager : MonoBehaviour {
     public void ontwittershareclick()
     {
         // Only the fixed text and language are escaped; the appended score is plain digits.
-        Application.OpenURL(twiteraddr + "?text=" + WWW.EscapeURL(texttoDisplay) + linker.highclassifiedscore + "&amp:lang=" + WWW.EscapeURL(tweetlang));
+        Application.OpenURL(twiteraddr + "?text=" + WWW.EscapeURL(texttoDisplay) + linker.highclassifiedscore + "&lang=" + WWW.EscapeURL(tweetlang));
     }
 
 }
