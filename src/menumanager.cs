@@ -188,11 +188,17 @@ public class menumanager : MonoBehaviour {
         {
             Social.ReportScore(linker.highclassifiedscore, leaderboardid, (bool success) =>
             {
-
+                // The success text shows only once the report succeeded; a failed one opens the warning.
+                if (success)
+                {
+                    normalone.gameObject.SetActive(false);
+                    succesone.gameObject.SetActive(true);
+                }
+                else
+                {
+                    showmessage();
+                }
             });
-            // The success text is shown before the report callback runs, whatever its result.
-            normalone.gameObject.SetActive(false);
-            succesone.gameObject.SetActive(true);
         }
         else
         {
