@@ -22,13 +22,13 @@ public class flyingcontrols : MonoBehaviour
         pickup.clip = pickupsound;
 
         apple = gameObject.AddComponent<AudioSource>();
-        AudioClip applee = (AudioClip)Resources.Load("SFX/apeat");
-        apple.clip = applee;
+        AudioClip applesound = (AudioClip)Resources.Load("SFX/apeat");
+        apple.clip = applesound;
 
 
         obstackle = gameObject.AddComponent<AudioSource>();
-        AudioClip obstacklee = (AudioClip)Resources.Load("SFX/spid");
-        obstackle.clip = obstacklee;
+        AudioClip obstaclesound = (AudioClip)Resources.Load("SFX/spid");
+        obstackle.clip = obstaclesound;
 
         // The offset is taken from the glider's position before the glider is parented to charr.
         transform.position = glider.transform.position - new Vector3(0f, 0.14f, -0.08f);
@@ -53,7 +53,7 @@ public class flyingcontrols : MonoBehaviour
             fourx.gameObject.SetActive(false);
         }
         transform.Translate(0f, 0f, a);
-        float touch = Input.acceleration.x;
+        float tilt = Input.acceleration.x;
 
         // Tilt steers only while x is strictly between -0.6 and 0.6; at exactly ±0.6 neither
         // branch moves anything.
@@ -61,7 +61,7 @@ public class flyingcontrols : MonoBehaviour
         {
             if (transform.position.x < 0.6f)
             {
-                transform.Translate(touch / 15f, 0f, 0f);
+                transform.Translate(tilt / 15f, 0f, 0f);
             }
         }
 
@@ -69,12 +69,12 @@ public class flyingcontrols : MonoBehaviour
         // direction.
         if (transform.position.x < -0.6f)
         {
-            touch = touch * 0f;
+            tilt = tilt * 0f;
             charr.transform.Translate(-0.01f, 0f, 0f);
         }
         if (transform.position.x > 0.6f)
         {
-            touch = touch * 0f;
+            tilt = tilt * 0f;
             charr.transform.Translate(0.01f, 0f, 0f);
         }
         //slidercontrol
@@ -113,32 +113,28 @@ public class flyingcontrols : MonoBehaviour
             increasehealth = true;
             apple.Play();
 
-            GameObject appleaa = other.gameObject;
-            Destroy(appleaa);
+            Destroy(other.gameObject);
         }
         if (other.gameObject.CompareTag("strawberry"))
         {
             increasehealth = true;
             apple.Play();
 
-            GameObject appleaa = other.gameObject;
-            Destroy(appleaa);
+            Destroy(other.gameObject);
         }
         if (other.gameObject.CompareTag("greenapple"))
         {
             increasehealth = true;
             apple.Play();
 
-            GameObject appleaa = other.gameObject;
-            Destroy(appleaa);
+            Destroy(other.gameObject);
         }
         if (other.gameObject.CompareTag("yellowapple"))
         {
             increasehealth = true;
             apple.Play();
 
-            GameObject appleaa = other.gameObject;
-            Destroy(appleaa);
+            Destroy(other.gameObject);
         }
         // Objects tagged "Finish" count as obstacles and cost health.
         if (other.gameObject.CompareTag("Finish"))
