@@ -80,9 +80,9 @@ public class hudmanager : MonoBehaviour
     {
         // GetInt returns 0 when the key is missing, so the first positive score becomes the
         // record.
-        int asa = PlayerPrefs.GetInt("savedscore");
+        int savedscore = PlayerPrefs.GetInt("savedscore");
 
-        if (asa < score)
+        if (savedscore < score)
         {
             PlayerPrefs.SetInt("savedscore", score);
             classified = true;

@@ -13,7 +13,7 @@ public class menumanager : MonoBehaviour {
 	/// Step applied along local z every frame, so the glide speed follows the frame rate; its sign
 	/// flips at the bounds checked in Update.
 	/// </summary>
-	float a = 0.03f;
+	float step = 0.03f;
 
 	public Text highscore, classiscore, coinstext;
 
@@ -45,9 +45,9 @@ public class menumanager : MonoBehaviour {
         // Inspector.
         jungle = gameObject.AddComponent<AudioSource>();
 
-        AudioClip jungleclippp = Resources.Load("SFX/startm") as AudioClip;
+        AudioClip jungleclip = Resources.Load("SFX/startm") as AudioClip;
 
-        jungle.clip = jungleclippp;
+        jungle.clip = jungleclip;
 
         jungle.Play();
 
@@ -56,9 +56,9 @@ public class menumanager : MonoBehaviour {
 
         victory = gameObject.AddComponent<AudioSource>();
 
-        AudioClip victoryyy = Resources.Load("SFX/vic") as AudioClip;
+        AudioClip victoryclip = Resources.Load("SFX/vic") as AudioClip;
 
-        victory.clip = victoryyy;
+        victory.clip = victoryclip;
 
 
 
@@ -125,7 +125,7 @@ public class menumanager : MonoBehaviour {
         if (plane.transform.position.z >= 9f)
         {
 
-            a *= -1;
+            step *= -1;
         }
 
 
@@ -133,10 +133,10 @@ public class menumanager : MonoBehaviour {
         if (plane.transform.position.z <= -17.5f)
         {
 
-            a *= -1;
+            step *= -1;
         }
 
-        plane.transform.Translate(0, 0, a);
+        plane.transform.Translate(0, 0, step);
     }
 
 
