@@ -41,8 +41,7 @@ public class exitad : MonoBehaviour
 
     private void RequestInterstitialAds()
     {
-        string showInterstitialAd = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-        string adUnitId = showInterstitialAd;
+        string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
         interstitial = new InterstitialAd(adUnitId);
         AdRequest adRequest = new AdRequest.Builder().Build();
         // The handler is attached before LoadAd so no close event is missed.
